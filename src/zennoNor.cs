@@ -193,6 +193,8 @@ namespace elmeRo
             // 
             // zennoNor
             // 
+            // Mono's TextBox sets a ContextMenu of its own, which would open in place of this strip.
+            this.ContextMenu = null;
             this.ContextMenuStrip = this.contextMenuStrip1;
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.zennoNor_KeyPress);
             this.contextMenuStrip1.ResumeLayout(false);
