@@ -1251,9 +1251,9 @@ namespace elmeRo
                         }
                         catch (Exception)
                         {
-                            // At position 0 this inserts the short standalone vowel, not the long
-                            // one used by the other branches.
-                            this.SelectedText = "અ";
+                            // At position 0 this inserts the long standalone vowel, as the other
+                            // branches do.
+                            this.SelectedText = "આ";
                             e.Handled = true;
                         }
                         break;
@@ -1325,10 +1325,8 @@ namespace elmeRo
                         }
                         catch (Exception)
                         {
-                            // Here the catch changes KeyChar, but e.Handled is set to true just
-                            // after, so nothing is inserted when Select fails at the start of the
-                            // text.
-                            e.KeyChar = (char)(0xA83);
+                            // At the start of the text the sign is written at the caret.
+                            this.SelectedText = (char)(0xA83) + "";
                         }
                         e.Handled = true;
                         break;
@@ -1360,9 +1358,8 @@ namespace elmeRo
                             }
                             else if (this.SelectedText == " ")
                             {
-                                // After a space 'M' replaces the space with the half consonant, so
-                                // the space is lost.
-                                this.SelectedText = (char)(0xAAE) + "્";
+                                // After a space 'M' keeps the space and adds the half consonant.
+                                this.SelectedText += (char)(0xAAE) + "્";
                             }
                             else if (this.SelectedText == "્")
                             {

@@ -188,6 +188,8 @@ namespace elmeRo.Tests
         // A key at the very start of the text, where the catch branches run.
         [InlineData(zennoNor.netGLang.iGujarati, "a", "અ")]
         [InlineData(zennoNor.netGLang.iGujarati, "e", "એ")]
+        [InlineData(zennoNor.netGLang.iGujarati, "Ap", "આપ્")]
+        [InlineData(zennoNor.netGLang.iGujarati, "H", "ઃ")]
         [InlineData(zennoNor.netGLang.BasicGujarati, "f", "અ")]
         // A key that merges with, replaces or keeps the letter before it.
         [InlineData(zennoNor.netGLang.iGujarati, "aa", "આ")]
@@ -196,6 +198,7 @@ namespace elmeRo.Tests
         [InlineData(zennoNor.netGLang.iGujarati, "gh", "ઘ્")]
         [InlineData(zennoNor.netGLang.iGujarati, "kch", "ક્ચ્")]
         [InlineData(zennoNor.netGLang.iGujarati, "Gn", "જ્ઞ્")]
+        [InlineData(zennoNor.netGLang.iGujarati, "ram Mohan", "રમ્ મોહન્")]
         public void KeysFollowTheTypingRules(zennoNor.netGLang lang, string keys, string text)
         {
             Assert.Equal(text, Typed(lang, keys));
