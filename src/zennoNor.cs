@@ -282,11 +282,10 @@ namespace elmeRo
                     case 'f':
                         try
                         {
-                            // This looks at the last character of the whole Text, not the
-                            // character before the caret. On empty text, Substring gets -1 and
-                            // throws ArgumentOutOfRangeException, which the catch handles as the
-                            // start of a word.
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            // This looks at the character before the caret. At the start of the
+                            // text, Substring gets -1 and throws ArgumentOutOfRangeException, which
+                            // the catch handles as the start of a word.
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 // Selecting the previous character makes the rewritten KeyChar
                                 // replace it, so two key presses merge into one letter rather than
@@ -294,33 +293,33 @@ namespace elmeRo
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA86);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 // After a space a new word starts, so the standalone vowel is used
                                 // instead of the vowel sign.
                                 e.KeyChar = (char)(0xA85);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ે")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ે")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xACB);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "એ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "એ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA93);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ૈ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ૈ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xACC);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ઐ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ઐ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA94);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ઍ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ઍ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA91);
@@ -352,14 +351,14 @@ namespace elmeRo
                         try
                         {
                             // The same pattern as the 'f' case: merge with a preceding standalone
-                            // vowel, start a vowel after a space or on empty text, otherwise add a
-                            // vowel sign.
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            // vowel, start a vowel after a space or at the start of the text,
+                            // otherwise add a vowel sign.
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA88);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA88);
                             }
@@ -374,12 +373,12 @@ namespace elmeRo
                     case 'm':
                         try
                         {
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA93);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA93);
                             }
@@ -479,12 +478,12 @@ namespace elmeRo
                     case 'L':
                         try
                         {
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA87);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA87);
                             }
@@ -586,16 +585,16 @@ namespace elmeRo
                         {
                             // Like the 'f' case, but here a preceding long-a letter is also merged
                             // by replacing it.
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA8D);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA8D);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "આ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "આ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA91);
@@ -659,12 +658,12 @@ namespace elmeRo
                     case ']':
                         try
                         {
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA89);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA89);
                             }
@@ -679,12 +678,12 @@ namespace elmeRo
                     case '}':
                         try
                         {
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA8A);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA8A);
                             }
@@ -702,21 +701,21 @@ namespace elmeRo
                             // Besides the start-of-word checks, a preceding vowel sign or
                             // standalone vowel is selected and replaced with a combined form.
                             // These checks come in order, so the first match wins.
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA8F);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA8F);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ા")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ા")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xACB);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "આ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "આ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA93);
@@ -732,21 +731,21 @@ namespace elmeRo
                     case '{':
                         try
                         {
-                            if (this.Text.Substring(this.Text.Length - 1) == "અ")
+                            if (this.Text.Substring(this.SelectionStart - 1, 1) == "અ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA90);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == " ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == " ")
                             {
                                 e.KeyChar = (char)(0xA90);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "ા")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "ા")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xACC);
                             }
-                            else if (this.Text.Substring(this.Text.Length - 1) == "આ")
+                            else if (this.Text.Substring(this.SelectionStart - 1, 1) == "આ")
                             {
                                 this.Select(this.SelectionStart - 1, 1);
                                 e.KeyChar = (char)(0xA94);
@@ -874,8 +873,9 @@ namespace elmeRo
                         e.Handled = true;
                         break;
                     case 'c':
-                        // 'c' inserts nothing by itself. It only arms chStatus so that a following
-                        // 'h' produces the "ch" consonant.
+                        // 'c' writes the "ch" half consonant and arms chStatus, so that a following
+                        // 'h' keeps it rather than making it aspirated.
+                        this.SelectedText = "ચ્";
                         chStatus = true;
                         e.Handled = true;
                         break;
@@ -953,9 +953,9 @@ namespace elmeRo
                             // affected.
                             if (chStatus == true)
                             {
-                                // The += keeps the two selected characters and appends the new
-                                // consonant after them.
-                                this.SelectedText += "ચ્";
+                                // The two selected characters are the half consonant that 'c'
+                                // wrote, so the caret only moves back after them.
+                                this.Select(this.SelectionStart + 2, 0);
                                 chStatus = false;
                             }
                             else if (this.SelectedText == " ")
@@ -1262,7 +1262,8 @@ namespace elmeRo
                         e.Handled = true;
                         break;
                     case 'C':
-                        // 'C' arms the same flag as 'c'.
+                        // 'C' writes the same half consonant and arms the same flag as 'c'.
+                        this.SelectedText = "ચ્";
                         chStatus = true;
                         e.Handled = true;
                         break;
@@ -1511,6 +1512,11 @@ namespace elmeRo
                     case ' ':
                         break;
                 }
+                // chStatus and GnStatus hold only for the key right after 'c', 'C' or 'G'.
+                if (e.KeyChar != 'c' && e.KeyChar != 'C')
+                    chStatus = false;
+                if (e.KeyChar != 'G')
+                    GnStatus = false;
 
             }
         }

@@ -99,6 +99,10 @@ namespace elmeRo.Tests
             Assert.Equal("કમન", Typed(zennoNor.netGLang.BasicGujarati, "sdg"));
             box.Clear();
             Assert.Equal("૧૨૩", Typed(zennoNor.netGLang.BasicGujarati, "123"));
+            // A vowel key reads the letter before the caret, not the last one of the text.
+            box.Text = "કઅ";
+            box.Select(1, 0);
+            Assert.Equal("કાઅ", Typed(zennoNor.netGLang.BasicGujarati, "f"));
         }
 
         [Fact]
@@ -199,6 +203,9 @@ namespace elmeRo.Tests
         [InlineData(zennoNor.netGLang.iGujarati, "kch", "ક્ચ્")]
         [InlineData(zennoNor.netGLang.iGujarati, "Gn", "જ્ઞ્")]
         [InlineData(zennoNor.netGLang.iGujarati, "ram Mohan", "રમ્ મોહન્")]
+        // 'c' and 'G' change only the key right after them.
+        [InlineData(zennoNor.netGLang.iGujarati, "cah", "ચહ્")]
+        [InlineData(zennoNor.netGLang.iGujarati, "Gaan", "ગાન્")]
         public void KeysFollowTheTypingRules(zennoNor.netGLang lang, string keys, string text)
         {
             Assert.Equal(text, Typed(lang, keys));
